@@ -69,7 +69,7 @@ namespace String
         // 文字列設定の保存
         public static void saveString()
         {
-            string xmlfname = curdir + "\\String.dat";
+            string xmlfname = Path.Combine(curdir, "String.dat");
 
             XmlTextWriter xw = new XmlTextWriter(xmlfname, new System.Text.UTF8Encoding());
             xw.Formatting = Formatting.Indented;
@@ -104,7 +104,7 @@ namespace String
         // 文字列設定の読み込み
         public static void loadString()
         {
-            string xmlfname = curdir + "\\String.dat";
+            string xmlfname = Path.Combine(curdir, "String.dat");
 
             if (File.Exists(xmlfname))
             {
@@ -208,8 +208,8 @@ namespace String
             int iend = 100;
 
             // 修正前のデータの退避
-            targetdir = curdir + "\\temp";
-            savedir = curdir + "\\undo";
+            targetdir = Path.Combine(curdir, "temp");
+            savedir = Path.Combine(curdir, "undo");
             // 退避フォルダ内のjpgを削除
             DeleteDirectory(savedir);
             // 退避
@@ -246,14 +246,14 @@ namespace String
                 string orgfile;
                 string tmpfile;
 
-                string workdir = curdir + "\\string";
+                string workdir = Path.Combine(curdir, "string");
                 // 要文字列フォルダ内を一度削除
                 DeleteDirectory(workdir);
 
                 for (int pos = istart; pos <= iend; pos++)
                 {
-                    orgfile = curdir + "\\temp\\" + pos.ToString("000000") + ".jpg";
-                    tmpfile = curdir + "\\string\\" + pos.ToString("000000") + ".jpg";
+                    orgfile = Path.Combine(curdir, "temp", pos.ToString("000000") + ".jpg");
+                    tmpfile = Path.Combine(curdir, "string", pos.ToString("000000") + ".jpg");
                     try
                     {
                         File.Copy(orgfile, tmpfile);
@@ -263,10 +263,10 @@ namespace String
                     }
                 }
 
-                string dirname = curdir + "\\string";
+                string dirname = Path.Combine(curdir, "string");
 
                 // ImageMagickコマンド呼び出しバッチファイル名取得
-                string batfile = dirname + "\\image_string.bat";
+                string batfile = Path.Combine(dirname, "image_string.bat");
 
                 // ImageMagickの文字追加用のファイル作成
                 try
@@ -285,7 +285,8 @@ namespace String
                     sr.Write(bat);
                     sr.Close();
                     Process process = new Process();
-                    process.StartInfo.FileName = batfile;
+                    process.StartInfo.FileName = "cmd";
+                    process.StartInfo.Arguments = "/c \"" + batfile + "\"";
                     process.StartInfo.CreateNoWindow = true;
                     process.StartInfo.UseShellExecute = false;
                     process.StartInfo.WorkingDirectory = dirname;
@@ -302,10 +303,10 @@ namespace String
             else
             {
 
-                string dirname = curdir + "\\temp";
+                string dirname = Path.Combine(curdir, "temp");
 
                 // ImageMagickコマンド呼び出しバッチファイル名取得
-                string batfile = dirname + "\\image_string.bat";
+                string batfile = Path.Combine(dirname, "image_string.bat");
 
                 // ImageMagickの文字追加用のファイル作成
                 try
@@ -324,7 +325,8 @@ namespace String
                     sr.Write(bat);
                     sr.Close();
                     Process process = new Process();
-                    process.StartInfo.FileName = batfile;
+                    process.StartInfo.FileName = "cmd";
+                    process.StartInfo.Arguments = "/c \"" + batfile + "\"";
                     process.StartInfo.CreateNoWindow = true;
                     process.StartInfo.UseShellExecute = false;
                     process.StartInfo.WorkingDirectory = dirname;
@@ -345,8 +347,8 @@ namespace String
             // 要文字列モードの場合、stringフォルダ内の作業ファイルを実作業フォルダにコピー
             if (iFrameMode == 1)
             {
-                string srcdir = curdir + "\\string";
-                string targetdir = curdir + "\\temp";
+                string srcdir = Path.Combine(curdir, "string");
+                string targetdir = Path.Combine(curdir, "temp");
                 CopyDirectory(srcdir, targetdir);
             }
 
@@ -363,8 +365,8 @@ namespace String
             lblStatus.Text = "ファイルを元に戻しています";
 
             // 退避フォルダと実作業フォルダ
-            targetdir = curdir + "\\temp";
-            savedir = curdir + "\\undo";
+            targetdir = Path.Combine(curdir, "temp");
+            savedir = Path.Combine(curdir, "undo");
             // 退避から復活
             CopyDirectory(savedir, targetdir);
 
