@@ -207,14 +207,6 @@ namespace String
             int istart = 0;
             int iend = 100;
 
-            // 修正前のデータの退避
-            targetdir = Path.Combine(curdir, "temp");
-            savedir = Path.Combine(curdir, "undo");
-            // 退避フォルダ内のjpgを削除
-            DeleteDirectory(savedir);
-            // 退避
-            CopyDirectory(targetdir, savedir);
-
             if (iFrameMode == 1)
             {
                 // 開始フレーム、終了フレームの棚卸し
@@ -234,9 +226,20 @@ namespace String
                 }
 
                 // フレーム番号のセット
-                istart = int.Parse(strStart);
-                iend = int.Parse(strEnd);
+                if (int.TryParse(strStart, out istart) == false || int.TryParse(strEnd, out iend) == false)
+                {
+                    MessageBox.Show("開始フレーム、終了フレームには数字を入力してください");
+                    return;
+                }
             }
+
+            // 修正前のデータの退避
+            targetdir = Path.Combine(curdir, "temp");
+            savedir = Path.Combine(curdir, "undo");
+            // 退避フォルダ内のjpgを削除
+            DeleteDirectory(savedir);
+            // 退避
+            CopyDirectory(targetdir, savedir);
 
             lblStatus.Text = "連続画像に文字列を追加しています。しばらくお待ちください…";
 
@@ -295,8 +298,10 @@ namespace String
                     process.EnableRaisingEvents = true;
                     process.Start();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    lblStatus.Text = "連続画像への文字列の追加に失敗しました";
+                    MessageBox.Show(ex.Message);
                 }
 
             }
@@ -335,8 +340,10 @@ namespace String
                     process.EnableRaisingEvents = true;
                     process.Start();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    lblStatus.Text = "連続画像への文字列の追加に失敗しました";
+                    MessageBox.Show(ex.Message);
                 }
             }
             saveString();
@@ -377,6 +384,8 @@ namespace String
 
         public static void DeleteDirectory(string strdir)
         {
+            // フォルダがなければ作成する
+            Directory.CreateDirectory(strdir);
             // jpgファイル
             foreach (string file in Directory.GetFiles(strdir, "*.jpg"))
             {
@@ -412,8 +421,9 @@ namespace String
                 {
                     File.Copy(file, destDirName + Path.GetFileName(file), true);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message);
                 }
             }
             string[] dirs = Directory.GetDirectories(sourceDirName);

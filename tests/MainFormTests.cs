@@ -62,6 +62,25 @@ namespace String
             }
         }
 
+        // メッセージボックスを閉じながら action を実行し、閉じた数を返す
+        static int CloseMessages(Action action)
+        {
+            int messages = 0;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => !(f is MainForm)).ToList())
+                {
+                    messages++;
+                    shown.Close();
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return messages;
+        }
+
         byte[] Frame(string dir, int pos)
         {
             return File.ReadAllBytes(Path.Combine(workdir, dir, pos.ToString("000000") + ".jpg"));
@@ -144,6 +163,9 @@ namespace String
         {
             MakeFrames(4);
             byte[][] before = Enumerable.Range(0, 4).Select(pos => Frame("temp", pos)).ToArray();
+            // 初回で undo、string がまだない
+            Directory.Delete(Path.Combine(workdir, "undo"));
+            Directory.Delete(Path.Combine(workdir, "string"));
             MainForm form = ShowForm("Range");
             Find<RadioButton>(form, "rad1").Checked = true;
             Find<TextBox>(form, "txtStart").Text = "1";
@@ -155,35 +177,50 @@ namespace String
             Assert.NotEqual(before[1], Frame("temp", 1));
             Assert.NotEqual(before[2], Frame("temp", 2));
             Assert.Equal(before[3], Frame("temp", 3));
+            Assert.Equal(before[1], Frame("undo", 1));
         }
 
         [Fact]
         public void String_RangeWithoutStartOrEnd_IsRefusedWithMessage()
         {
+            File.WriteAllText(Path.Combine(workdir, "temp", "000000.jpg"), "after");
+            File.WriteAllText(Path.Combine(workdir, "undo", "000000.jpg"), "before");
             MainForm form = ShowForm("Range");
             Find<RadioButton>(form, "rad1").Checked = true;
-            // メッセージボックスを閉じながら、開始フレーム、終了フレームを空にしてクリックする
-            int messages = 0;
-            Timer timer = new Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
+            // 開始フレーム、終了フレームを空に、または数字でなくしてクリックする
+            int messages = CloseMessages(() =>
             {
-                foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => !(f is MainForm)).ToList())
-                {
-                    messages++;
-                    shown.Close();
-                }
-            };
-            timer.Start();
-            Find<TextBox>(form, "txtStart").Text = "";
-            Find<Button>(form, "cmdString").PerformClick();
-            Find<TextBox>(form, "txtStart").Text = "1";
-            Find<TextBox>(form, "txtEnd").Text = "";
-            Find<Button>(form, "cmdString").PerformClick();
-            timer.Stop();
+                Find<TextBox>(form, "txtStart").Text = "";
+                Find<Button>(form, "cmdString").PerformClick();
+                Find<TextBox>(form, "txtStart").Text = "1";
+                Find<TextBox>(form, "txtEnd").Text = "";
+                Find<Button>(form, "cmdString").PerformClick();
+                Find<TextBox>(form, "txtEnd").Text = "x";
+                Find<Button>(form, "cmdString").PerformClick();
+            });
 
-            Assert.Equal(2, messages);
+            Assert.Equal(3, messages);
             Assert.Equal("", Find<Label>(form, "lblStatus").Text);
             Assert.False(File.Exists(Path.Combine(workdir, "string", "image_string.bat")));
+            // 退避フォルダは前回のまま
+            Assert.Equal("before", File.ReadAllText(Path.Combine(workdir, "undo", "000000.jpg")));
+            Assert.True(form.Visible);
+            form.Close();
+        }
+
+        [Fact]
+        public void String_BatchCannotBeWritten_IsReported()
+        {
+            // image_string.bat と同じ名前のフォルダがあると、バッチファイルを書けない
+            Directory.CreateDirectory(Path.Combine(workdir, "temp", "image_string.bat"));
+            Directory.CreateDirectory(Path.Combine(workdir, "string", "image_string.bat"));
+            MainForm form = ShowForm("Fail");
+            foreach (string rad in new[] { "rad0", "rad1" })
+            {
+                Find<RadioButton>(form, rad).Checked = true;
+                Assert.Equal(1, CloseMessages(() => Find<Button>(form, "cmdString").PerformClick()));
+                Assert.Equal("連続画像への文字列の追加に失敗しました", Find<Label>(form, "lblStatus").Text);
+            }
             Assert.True(form.Visible);
             form.Close();
         }
