@@ -237,7 +237,7 @@ namespace String
             targetdir = Path.Combine(curdir, "temp");
             savedir = Path.Combine(curdir, "undo");
             // 退避フォルダ内のjpgを削除
-            DeleteDirectory(savedir);
+            DeleteJpgFiles(savedir);
             // 退避
             CopyDirectory(targetdir, savedir);
 
@@ -251,7 +251,7 @@ namespace String
 
                 string workdir = Path.Combine(curdir, "string");
                 // 要文字列フォルダ内を一度削除
-                DeleteDirectory(workdir);
+                DeleteJpgFiles(workdir);
 
                 for (int pos = istart; pos <= iend; pos++)
                 {
@@ -382,7 +382,7 @@ namespace String
             this.Close();
         }
 
-        public static void DeleteDirectory(string strdir)
+        public static void DeleteJpgFiles(string strdir)
         {
             // フォルダがなければ作成する
             Directory.CreateDirectory(strdir);
