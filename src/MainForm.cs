@@ -274,7 +274,7 @@ namespace String
                 // ImageMagickの文字追加用のファイル作成
                 try
                 {
-                    StreamWriter sr = new StreamWriter(batfile, false, System.Text.Encoding.GetEncoding("shift_jis"));
+                    StreamWriter sw = new StreamWriter(batfile, false, System.Text.Encoding.GetEncoding("shift_jis"));
                     // ImageMagick実行
                     string bat;
                     bat = strconvert + " -font " + quoteArg(strFontFile) 
@@ -285,8 +285,8 @@ namespace String
                         + " -fill " + quoteArg(strFontColor) 
                         + " 0*.jpg";
 
-                    sr.Write(bat);
-                    sr.Close();
+                    sw.Write(bat);
+                    sw.Close();
                     Process process = new Process();
                     process.StartInfo.FileName = "cmd";
                     process.StartInfo.Arguments = "/c \"" + batfile + "\"";
@@ -316,7 +316,7 @@ namespace String
                 // ImageMagickの文字追加用のファイル作成
                 try
                 {
-                    StreamWriter sr = new StreamWriter(batfile, false, System.Text.Encoding.GetEncoding("shift_jis"));
+                    StreamWriter sw = new StreamWriter(batfile, false, System.Text.Encoding.GetEncoding("shift_jis"));
                     // ImageMagick実行
                     string bat;
                     bat = strconvert + " -font " + quoteArg(strFontFile) 
@@ -327,8 +327,8 @@ namespace String
                         + " -fill " + quoteArg(strFontColor) 
                         + " 0*.jpg";
 
-                    sr.Write(bat);
-                    sr.Close();
+                    sw.Write(bat);
+                    sw.Close();
                     Process process = new Process();
                     process.StartInfo.FileName = "cmd";
                     process.StartInfo.Arguments = "/c \"" + batfile + "\"";
