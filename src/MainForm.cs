@@ -209,7 +209,7 @@ namespace String
 
             if (iFrameMode == 1)
             {
-                // 開始フレーム、終了フレームの棚卸し
+                // 開始フレーム、終了フレームの取得
                 strStart = txtStart.Text;
                 strEnd = txtEnd.Text;
                 // 開始フレームの指定がない場合
